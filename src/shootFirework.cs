@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns firework particle prefabs at this transform.
+/// </summary>
+public class shootFirework : MonoBehaviour {
+
+	public GameObject FireworkParticle;
+	int i = 0; 
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		i++;
+		// Counts frames but does nothing on each 200th frame; spawning only happens through
+		// spawnFirework.
+		if(i % 200 == 0){
+		}
+	}
+
+	public void spawnFirework(){
+		print ("SpawnFirework();");
+		Instantiate(FireworkParticle, transform.position, transform.rotation);
+	}
+
+}

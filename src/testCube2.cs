@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Swaps material and disables its collider once timeIsUp is set.
+/// </summary>
+public class testCube2 : MonoBehaviour {
+
+	public Material focusMaterial;
+
+	bool timeIsUp;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// This class has no isTriggered, so SendMessage from focus never sets this flag.
+		if(timeIsUp){
+			this.gameObject.GetComponent<Renderer>().material = focusMaterial;
+			this.gameObject.GetComponent<BoxCollider>().enabled = false;
+		}
+	}
+
+}
