@@ -73,5 +73,6 @@ public class progressText : MonoBehaviour {
 	}
 	
 	private void updateTimer(){
+		this.gameObject.GetComponent<TextMesh>().text = timer.ToString() + "%";
 	}
 }

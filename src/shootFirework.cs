@@ -16,9 +16,9 @@ public class shootFirework : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		i++;
-		// Counts frames but does nothing on each 200th frame; spawning only happens through
-		// spawnFirework.
+		// launches a rocket every 200th frame
 		if(i % 200 == 0){
+			spawnFirework();
 		}
 	}
 

@@ -16,11 +16,14 @@ public class testCube2 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// This class has no isTriggered, so SendMessage from focus never sets this flag.
 		if(timeIsUp){
 			this.gameObject.GetComponent<Renderer>().material = focusMaterial;
 			this.gameObject.GetComponent<BoxCollider>().enabled = false;
 		}
+	}
+
+	void isTriggered(bool triggered){
+		timeIsUp = triggered;
 	}
 
 }
