@@ -293,13 +293,12 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		/// <summary>Seconds that one Play keeps the system alive.</summary>
-		public float lifetime = 1;
 		internal float timeLeft;
 		public bool enableEmission = true;
 		public float startSize = 1;
 
-		public void Play() { timeLeft = lifetime; }
+		/// <summary>Alive, with particles, for a second.</summary>
+		public void Play() { timeLeft = 1; }
 		public bool IsAlive() { return timeLeft > 0; }
 		public int particleCount { get { return IsAlive() ? 1 : 0; } }
 	}

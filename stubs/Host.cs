@@ -14,7 +14,7 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		public const float FrameTime = 1f / 60;
+		const float frameTime = 1f / 60;
 		internal const BindingFlags AnyMethod = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
@@ -65,7 +65,7 @@ namespace UnityEngine
 
 		public static void Run(float seconds)
 		{
-			for (int i = (int)Math.Round(seconds / FrameTime); i > 0; i--) Step(FrameTime);
+			for (int i = (int)Math.Round(seconds / frameTime); i > 0; i--) Step(frameTime);
 		}
 
 		public static void Quit()
