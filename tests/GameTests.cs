@@ -301,7 +301,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void CreaturesReactToTheGaze()
+	public void CreaturesReactToTheGazeOncePerAnimation()
 	{
 		Level();
 		Gaze("fish");
@@ -312,6 +312,13 @@ public class GameTests
 		Assert.Contains("state out3", Show("siren2"));
 		Assert.Contains("state out1", Show("siren3"));
 		Assert.Contains("played sirenSong", Show("sirens"));
+		// while in their animation, the fish and the sirens ignore the gaze
+		Host.Find("fish").GetComponent<AudioSource>().lastPlayed = null;
+		Host.Find("sirens").GetComponent<AudioSource>().lastPlayed = null;
+		Gaze("fish");
+		Gaze("sirens");
+		Assert.DoesNotContain("played", Show("fish"));
+		Assert.DoesNotContain("played", Show("sirens"));
 		Gaze("seaMonster");
 		Assert.Contains("played seaMonster ", Show("seaMonster"));
 		Host.Find("seaMonster").GetComponent<creditsCount>().tallyScore(2);
@@ -319,20 +326,6 @@ public class GameTests
 		Gaze("seaMonster");
 		Assert.Contains("played seaMonsterHappy", Show("seaMonster"));
 		Gaze("tentacle");
-	}
-
-	[Fact]
-	public void FishAndSirensIgnoreAGazeWhileInTheirAnimation()
-	{
-		Level();
-		Gaze("fish");
-		Gaze("sirens");
-		Host.Find("fish").GetComponent<AudioSource>().lastPlayed = null;
-		Host.Find("sirens").GetComponent<AudioSource>().lastPlayed = null;
-		Gaze("fish");
-		Gaze("sirens");
-		Assert.DoesNotContain("played", Show("fish"));
-		Assert.DoesNotContain("played", Show("sirens"));
 	}
 
 	[Fact]
