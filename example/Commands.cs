@@ -89,6 +89,8 @@ public static class Commands
 		if (renderer != null) s += " material " + renderer.material.name + " " + renderer.material.color;
 		Collider collider = g.GetComponent<Collider>();
 		if (collider != null) s += collider.enabled ? " collider on" : " collider off";
+		Cardboard cardboard = g.GetComponent<Cardboard>();
+		if (cardboard != null) s += cardboard.VRModeEnabled ? " VR on" : " VR off";
 		return s;
 	}
 }

@@ -57,8 +57,10 @@ public class flowerCount : MonoBehaviour {
 		rainbow.SetActive(true);
 		rainbow.GetComponent<Animator>().Play("rainbow");
 		hasAllFlowers = true;
-		// Unlike tallyScore, this does not null-check the analytics instance.
-		analyticsController.instance.logRainbow();
+		if(null != analyticsController.instance){
+			// if analytics enabled
+			analyticsController.instance.logRainbow();
+		}
 	}
 
 }

@@ -27,7 +27,9 @@ public class portal : MonoBehaviour {
 			this.gameObject.GetComponent<SphereCollider>().enabled = false;
 			this.gameObject.GetComponent<EventTrigger>().enabled = false;
 
-			analyticsController.instance.logResults();
+			if(null != analyticsController.instance){
+				analyticsController.instance.logResults();
+			}
 		}
 	}
 }

@@ -52,8 +52,10 @@ public class resultsController : MonoBehaviour {
 	}
 	
 	public void ReplayActivated(){
-		analyticsController.instance.logReplay();
-		analyticsController.instance.endSession();
+		if(null != analyticsController.instance){
+			analyticsController.instance.logReplay();
+			analyticsController.instance.endSession();
+		}
 		// Reloads the current scene, which resets all per-level state; GameSettings static values
 		// survive.
 		Application.LoadLevel(Application.loadedLevel);
@@ -63,7 +65,9 @@ public class resultsController : MonoBehaviour {
 		var creditsControl = GameObject.Find("creditsControl");
 		creditsControl.GetComponent<creditsRoll>().startCredits = true;
 		OkayActivated();
-		analyticsController.instance.logCredits();
+		if(null != analyticsController.instance){
+			analyticsController.instance.logCredits();
+		}
 	}
 	
 	public void OkayActivated(){

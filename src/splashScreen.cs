@@ -52,8 +52,7 @@ public class splashScreen : MonoBehaviour {
 		// only auto-switch into VR mode on mobile after the intro
 		if (!GameSettings.playedIntroSequence)
 		{
-		    // This value is overridden right away by blackBGDelay, which sets VR mode on before
-		    // its first yield.
+		    // startDelay turns VR mode on once the intro is over.
 		    player.GetComponent<Cardboard>().VRModeEnabled = false;
 		}
 		else
@@ -130,7 +129,6 @@ public class splashScreen : MonoBehaviour {
 	
 	IEnumerator blackBGDelay()
 	{
-		player.GetComponent<Cardboard>().VRModeEnabled = true;
 		yield return new WaitForSeconds(blackBGDelaySeconds);
 		blackBGTimerStart = true;
 	}
@@ -144,6 +142,7 @@ public class splashScreen : MonoBehaviour {
 	IEnumerator startDelay()
 	{
 		yield return new WaitForSeconds(startDelaySeconds);
+		player.GetComponent<Cardboard>().VRModeEnabled = true;
         EventSys.SetActive(true);
 		reticle.SetActive(true);
 		if(null != tutorialDialog){

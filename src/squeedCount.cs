@@ -68,8 +68,10 @@ public class squeedCount : MonoBehaviour {
 		this.portal.SetActive(true);
 		this.portal.GetComponent<SphereCollider>().enabled = true;
 		this.portal.GetComponent<EventTrigger>().enabled = true;
-		// Unlike tallyScore, this does not null-check the analytics instance.
-		analyticsController.instance.logPortal();
+		if(null != analyticsController.instance){
+			// if analytics enabled
+			analyticsController.instance.logPortal();
+		}
 	}
 	
 	void complete(){

@@ -14,6 +14,7 @@ public class GameTests
 	{
 		File.Delete(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt"));
 		Console.SetError(log);
+		GameSettings.playedIntroSequence = false;
 		Scenes.Register();
 	}
 
@@ -99,11 +100,29 @@ public class GameTests
 	}
 
 	[Fact]
+	public void WithoutTheAnalyticsObjectNoCallFails()
+	{
+		Level();
+		analyticsController.instance = null;
+		Gaze("flower1");
+		Gaze("flower2");
+		Gaze("flowerPlantGuy");
+		Assert.Contains("rainbow active", Show("rainbow"));
+		Save(5);
+		Gaze("portalGrp");
+		Play("click creditsButton", "wait 0.1");
+		Save(6, 6);
+		Gaze("portalGrp");
+		Gaze("replayButton");
+		Assert.Contains("text \"0/14\"", Show("squeedCount"));
+	}
+
+	[Fact]
 	public void IntroClearsTheFogDescendsAndThenTurnsGazeOn()
 	{
 		Host.Start(1);
 		Play("wait 0.1");
-		Assert.True(Host.Find("player").GetComponent<Cardboard>().VRModeEnabled);
+		Assert.Contains("VR off", Show("player"));
 		Assert.Equal(1f, RenderSettings.fogDensity);
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Contains("player active at (0, -2, 0)", Show("player"));
@@ -117,6 +136,11 @@ public class GameTests
 		Assert.Contains("reticle active", Show("reticle"));
 		Assert.Contains("tutorial active", Show("tutorial"));
 		Assert.Null(Host.Find("splash"));
+		Assert.Contains("VR on", Show("player"));
+		// once the intro is played, VR mode is on from the start
+		Host.Start(1);
+		Play("wait 0.1");
+		Assert.Contains("VR on", Show("player"));
 	}
 
 	[Fact]
