@@ -6,7 +6,7 @@ using UnityEngine;
 public class shootFirework : MonoBehaviour {
 
 	public GameObject FireworkParticle;
-	int i = 0; 
+	int frameCount = 0; 
 	
 	// Use this for initialization
 	void Start () {
@@ -15,9 +15,9 @@ public class shootFirework : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		i++;
+		frameCount++;
 		// launches a rocket every 200th frame
-		if(i % 200 == 0){
+		if(frameCount % 200 == 0){
 			spawnFirework();
 		}
 	}
